@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public static List<GameObject> objects = new List<GameObject>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
-		public static int frameCount;
+		internal static int frameCount;
 
 		public static void NewScene()
 		{

@@ -285,19 +285,18 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(new Vector3(position.x, transform.position.y, position.y), new Vector3(0, -1, 0));
+			return new Ray(new Vector3(position.x, transform.position.y, position.y));
 		}
 	}
 
+	// Points straight down.
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
 
-		public Ray(Vector3 origin, Vector3 direction)
+		public Ray(Vector3 origin)
 		{
 			this.origin = origin;
-			this.direction = direction;
 		}
 	}
 
@@ -362,11 +361,6 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v)
 		{
 			return new Vector3(v.x, v.y, 0);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:0.00}, {1:0.00})", x, y);
 		}
 	}
 
