@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
 using System.Collections.Generic;
-using Boo.Lang;
 [Serializable]
 public class logoFader : MonoBehaviour
 {
@@ -73,5 +71,4 @@ public class logoFader : MonoBehaviour
             yield return null;
         }
     }
-    public void Main(){}
 }

@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
 using System.Collections.Generic;
-using Boo.Lang;
 [Serializable]
 public class oktapusMover : MonoBehaviour
 {
@@ -71,5 +69,4 @@ public class oktapusMover : MonoBehaviour
             canCycle = true;
         }
     }
-    public void Main(){}
 }
