@@ -25,8 +25,7 @@ public class logoFader : MonoBehaviour
         var color = GetComponent<Renderer>().material.color;
         color.a = 0.5f;
         GetComponent<Renderer>().material.color = color;
-        // -1 is SleepTimeout.NeverSleep.
-        UnityEngine.Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
     public virtual void Update()
     {
