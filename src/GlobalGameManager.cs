@@ -1544,7 +1544,7 @@ public class GlobalGameManager : MonoBehaviour
 
 	public virtual  void showTexts (){
 
-		(screenTextObject.GetComponent(typeof(TextMesh)) as TextMesh).text = outputText;
+		screenTextObject.GetComponent<TextMesh>().text = outputText;
 
 	}//-- End showTexts
 
@@ -1595,15 +1595,15 @@ public class GlobalGameManager : MonoBehaviour
 
 			outputText = LanguageManager.Translate("LANG_GAME_FINISHED");
 
-				(Camera.main.GetComponent(typeof(AudioSource)) as AudioSource).enabled = false;
+				Camera.main.GetComponent<AudioSource>().enabled = false;
 
 			playSFX(winGame);
 
 				if (singleMode) {
-				(winPlaneText.GetComponent(typeof(TextMesh)) as TextMesh).text = LanguageManager.Translate("LANG_AWESOME");
+				winPlaneText.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_AWESOME");
 				
 				} else {
-			(winPlaneText.GetComponent(typeof(TextMesh)) as TextMesh).text = LanguageManager.Translate("LANG_FIRST_PLAYER_WON");
+			winPlaneText.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_FIRST_PLAYER_WON");
 				}
 			
 			float t = 0;
@@ -1641,17 +1641,17 @@ public class GlobalGameManager : MonoBehaviour
 				// fireworks. Single mode gets neither.
 				if (singleMode) {
 				
-				(winPlaneText.GetComponent(typeof(TextMesh)) as TextMesh).text = LanguageManager.Translate("LANG_BETTER_LUCK");
+				winPlaneText.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_BETTER_LUCK");
 
-					(Camera.main.GetComponent(typeof(AudioSource)) as AudioSource).enabled = false;
+					Camera.main.GetComponent<AudioSource>().enabled = false;
 
 				playSFX(loseGame);
 
 				} else {
 
-					(winPlaneText.GetComponent(typeof(TextMesh)) as TextMesh).text = LanguageManager.Translate("LANG_SEC_PLAYER_WON");
+					winPlaneText.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_SEC_PLAYER_WON");
 
-					(Camera.main.GetComponent(typeof(AudioSource)) as AudioSource).enabled = false;
+					Camera.main.GetComponent<AudioSource>().enabled = false;
 				
 					playSFX(winGame);
 				}

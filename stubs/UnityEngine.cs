@@ -53,12 +53,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return GetComponent(typeof(T)) as T;
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return components.Find(component => type.IsInstanceOfType(component));
+			return components.Find(component => component is T) as T;
 		}
 
 		public void SetActive(bool value)
@@ -75,11 +70,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 
 		internal virtual Component CloneFor(GameObject owner)
