@@ -720,10 +720,6 @@ public class GlobalGameManager : MonoBehaviour
 		
 		highlightTargetCell (playerCell, true);
 		
-		Vector3 from = player_1.transform.position;
-		
-		Vector3 to = interpretTo (targetCell);
-		
 		
 		
 		// With manualMove, the walk waits for taps or swipes; otherwise it runs on its own.
@@ -946,10 +942,6 @@ public class GlobalGameManager : MonoBehaviour
 		AICell = targetCell;
 		
 		highlightTargetCell (AICell, true);
-		
-		Vector3 from = AI.transform.position;
-		
-		Vector3 to = interpretTo (targetCell);
 		
 		// The computer always moves on its own; a second human follows manualMove.
 		if (singleMode) 
@@ -1313,9 +1305,9 @@ public class GlobalGameManager : MonoBehaviour
 
 		// starPrize.point gets the signed amount, +n forward and -n back.
 		if (attributeToApply == 0) {
-			starPrize.point = attributePower * 1;
+			starPrize.point = attributePower;
 		} else if (attributeToApply == 1) {
-			starPrize.point = attributePower * -1;
+			starPrize.point = -attributePower;
 		}
 
 		// A 2.5 s pause comes before the piece moves.
@@ -1550,12 +1542,9 @@ public class GlobalGameManager : MonoBehaviour
 
 	public virtual  void roundTurnManager (){
 
-		int result;
 		// Odd rounds belong to player 1 and even rounds to the other side. round starts at 1, so
 		// player 1 always opens.
-		result = round % 2;
-		
-		if (result == 1) {
+		if (round % 2 == 1) {
 
 			playersTurn = true;
 			enemysTurn = false;
