@@ -483,7 +483,7 @@ public class GlobalGameManager : MonoBehaviour
 
 		preventZfightOnSameCell ();
 
-		adjastDiceFace ();
+		adjustDiceFace ();
 
 		renderSlideTrail();
 
@@ -532,7 +532,7 @@ public class GlobalGameManager : MonoBehaviour
 		}
 	}//-- End renderSlideTrail
 
-	public virtual  void adjastDiceFace ()
+	public virtual  void adjustDiceFace ()
 	{
 
 		if (playersTurn) {
@@ -543,7 +543,7 @@ public class GlobalGameManager : MonoBehaviour
 			dice_2.GetComponent<Renderer>().material = diceMats[AIDice - 1];
 		}
 
-	}//-- End adjastDiceFace
+	}//-- End adjustDiceFace
 	
 	/// <summary>
 	/// Flicker of 15 frames, 0.05 s apart, about 0.75 s in all. The int Random.Range excludes its
