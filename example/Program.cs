@@ -16,12 +16,7 @@ public static class Program
 		if (args.Length == 1 && args[0] == "logo")
 			Scenes.BuildLogo();
 		else if (args.Length > 0 && args[0] == "game")
-		{
-			// Each key=value is a saved setting, such as singleMode=1, bgIndex=2, manualMove=1 or gfxActiveFlag=1.
-			for (int i = 1; i < args.Length; i++)
-				PlayerPrefs.SetInt(args[i].Split('=')[0], int.Parse(args[i].Split('=')[1]));
-			Scenes.BuildGame();
-		}
+			Scenes.BuildGame(args[1..]);
 		else
 		{
 			Console.Error.WriteLine("usage: example logo | example game [key=value ...]");

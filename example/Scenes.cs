@@ -13,8 +13,14 @@ public static class Scenes
 		return fader;
 	}
 
-	public static GlobalGameManager BuildGame()
+	// Each setting is a saved key=value, such as singleMode=1, bgIndex=2, manualMove=1 or gfxActiveFlag=1.
+	public static GlobalGameManager BuildGame(params string[] settings)
 	{
+		foreach (string setting in settings)
+		{
+			string[] keyAndValue = setting.Split('=');
+			PlayerPrefs.SetInt(keyAndValue[0], int.Parse(keyAndValue[1]));
+		}
 		Engine.NewScene();
 		GameObject camera = Placed("Main Camera", 0, 10, 1.4f);
 		camera.AddComponent<Camera>();

@@ -10,9 +10,7 @@ public class GameTests
 	void Build(params string[] settings)
 	{
 		PlayerPrefs.DeleteAll();
-		foreach (string setting in settings)
-			PlayerPrefs.SetInt(setting.Split('=')[0], int.Parse(setting.Split('=')[1]));
-		game = Scenes.BuildGame();
+		game = Scenes.BuildGame(settings);
 		Engine.Step();
 	}
 
